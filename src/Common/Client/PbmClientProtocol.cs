@@ -3,6 +3,13 @@ using Akka.Actor;
 namespace Petabridge.Cmd.Common.Client;
 
 /// <summary>
+/// Marker for the messages of <see cref="PbmClientProtocol"/>.
+/// </summary>
+internal interface IPbmClientProtocolMsg
+{
+}
+
+/// <summary>
 /// Internal protocol messages used inside of 
 /// </summary>
 internal static partial class PbmClientProtocol
