@@ -121,7 +121,7 @@ namespace Host
         }
 
         /// <summary>
-        /// Sends response <see cref="Next"/> of a running count, unless its session was closed.
+        /// The next response of a running count; closing its session cancels the pending one.
         /// </summary>
         private sealed class Tick
         {
