@@ -39,12 +39,14 @@ namespace Petabridge.Cmd
         public CommandDefinition Build()
         {
             //Check to see if we have any command switch overlap
-            for (int i = _arguments.Count - 1, j = 0; j < i; j++, i--)
+            for (int i = _arguments.Count - 1; i > 0; i--)
+            for (int j = 0; j < i; j++)
             {
                 var outer = _arguments[i];
                 var inner = _arguments[j];
-                var overlap = inner.Switch.Overlap(outer.Switch);
-                overlap.ToList();
+                var overlap = inner.Switch.Overlap(outer.Switch).ToList();
+                if (overlap.Any())
+                    throw new ArgumentException("Illegal switch overlap [" + string.Join(",", overlap) + "] between arguments [" + inner.Name + "] and [" + outer.Name + "].");
             }
 
             return new CommandDefinition(_commandName, _description, _arguments);

@@ -77,7 +77,7 @@ namespace Petabridge.Cmd.Validation
 
         public static ValidationError UnexpectedFlagValue(string moduleName, string commandName, string argumentName, string value)
         {
-            return new ValidationError(moduleName, commandName, argumentName, null, $"Unexpected value [{value}] found for flag [{argumentName}] for command [{moduleName} {commandName}].", $"type 'help {moduleName} {commandName}' for more information.");
+            return new ValidationError(moduleName, commandName, argumentName, value, $"Unexpected value [{value}] found for flag [{argumentName}] for command [{moduleName} {commandName}].", $"type 'help {moduleName} {commandName}' for more information.");
         }
 
         public static ValidationError MissingRequiredArgument(string moduleName, string commandName, string argumentName)

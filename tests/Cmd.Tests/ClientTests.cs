@@ -12,6 +12,7 @@ using Akka.Streams.Dsl;
 using Host;
 using Petabridge.Cmd;
 using Petabridge.Cmd.Common.Client;
+using Petabridge.Cmd.Common.Client.Stages;
 using Xunit;
 
 namespace Cmd.Tests
@@ -91,6 +92,17 @@ namespace Cmd.Tests
             var bad = Assert.Single(await Responses(await client.ExecuteTextCommandAsync("demo count -n x")));
             Assert.True(bad.IsError);
             await client.CloseAsync();
+        }
+
+        [Fact]
+        public async Task Terminate_when_cancels_an_open_upstream_after_the_final_response()
+        {
+            var rsps = new[] { new CommandResponse("1", 1, false), new CommandResponse("2", 1, true), new CommandResponse("3", 1, false) };
+            var (upstream, passed) = Source.From(rsps).Concat(Source.Never<CommandResponse>()).WatchTermination(Keep.Right)
+                .Via(ShutdownFlows.TerminateWhen<CommandResponse>(r => r.Final))
+                .ToMaterialized(Sink.Seq<CommandResponse>(), Keep.Both).Run(_host.System.Materializer());
+            Assert.Equal(new[] { "1", "2" }, (await passed.WaitAsync(Timeout)).Select(r => r.Msg));
+            await upstream.WaitAsync(Timeout);
         }
 
         [Fact]

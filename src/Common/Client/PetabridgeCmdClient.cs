@@ -48,7 +48,7 @@ namespace Petabridge.Cmd.Common.Client
                 .RunContinuationsAsynchronously);
             using var _ = token.Register(o =>
             {
-                if (o is TaskCompletionSource<bool> tcs) tcs.SetCanceled();
+                if (o is TaskCompletionSource<bool> tcs) tcs.TrySetCanceled();
             }, clientTokenSource);
 
             var client = await RemoteClientRoot.Ask<IPbmClient>(

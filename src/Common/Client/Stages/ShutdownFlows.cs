@@ -21,7 +21,7 @@ internal static class ShutdownFlows
 }
 
 /// <summary>
-///     A stage that completes its output once the termination filter matches an element.
+///     A stage that completes its output and cancels its input once the termination filter matches an element.
 /// </summary>
 /// <typeparam name="TIn">Type of data travelling through the stream.</typeparam>
 internal class TerminateWhenStage<TIn> : GraphStage<FlowShape<TIn, TIn>>
@@ -83,7 +83,7 @@ internal sealed class TerminateWhenLogic<TIn> : InAndOutGraphStageLogic
             if (_stage.TerminationFilter(token))
             {
                 Push(_stage.Out, token);
-                Complete(_stage.Out);
+                CompleteStage();
             }
             else
             {
