@@ -76,19 +76,19 @@ namespace Petabridge.Cmd
                 b.AppendLine(ConsoleExtensions.BuildThreePartCmdHelpLine("name", "switches", "description"));
                 b.AppendLine(string.Join("", Enumerable.Repeat("-", 80)));
 
-                foreach (var outer in cmd.ArgumentsByName.Values)
+                foreach (var argument in cmd.ArgumentsByName.Values)
                 {
-                    var requiredName = outer.Mandatory ? "*required" : string.Empty;
-                    var multipleName = outer.AllowMultiple ? "*multiple" : string.Empty;
+                    var requiredName = argument.Mandatory ? "*required" : string.Empty;
+                    var multipleName = argument.AllowMultiple ? "*multiple" : string.Empty;
 
-                    if (outer.Mandatory && outer.AllowMultiple)
+                    if (argument.Mandatory && argument.AllowMultiple)
                     {
                         multipleName = ", " + multipleName;
                     }
 
                     b.AppendLine(
-                        ConsoleExtensions.BuildThreePartCmdHelpLine(outer.Name + " " + requiredName + multipleName, string.Join("|", outer.Switch.Switches),
-                            outer.Description));
+                        ConsoleExtensions.BuildThreePartCmdHelpLine(argument.Name + " " + requiredName + multipleName, string.Join("|", argument.Switch.Switches),
+                            argument.Description));
                     b.AppendLine();
                 }
 

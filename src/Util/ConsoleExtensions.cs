@@ -18,17 +18,17 @@ namespace Petabridge.Cmd.Util
         {
             // The text must not be null, because WrapToWidth calls Split on it. An empty string
             // still yields one blank padded line.
-            var cmdName2 = cmdName.WrapToWidth(20).PadRightBy(20);
-            var description2 = description.WrapToWidth(60).PadRightBy(60);
+            var cmdNameLines = cmdName.WrapToWidth(20).PadRightBy(20);
+            var descriptionLines = description.WrapToWidth(60).PadRightBy(60);
 
             // The row count is the tallest column. A 3-line description next to a 1-line name
             // gives 3 rows, and the last 2 rows get a 20-space name cell.
-            var lineCount = new[] { cmdName2.Length, description2.Length }.Max();
+            var lineCount = new[] { cmdNameLines.Length, descriptionLines.Length }.Max();
             var lines = new string[lineCount];
             for (int i = 0; i < lineCount; i++)
                 lines[i] = string.Join("",
-                    cmdName2.TryGetValueAtIndex(i, EmptyPadding(20)),
-                    description2.TryGetValueAtIndex(i, EmptyPadding(60)));
+                    cmdNameLines.TryGetValueAtIndex(i, EmptyPadding(20)),
+                    descriptionLines.TryGetValueAtIndex(i, EmptyPadding(60)));
             return string.Join(Environment.NewLine, lines);
         }
 
@@ -39,17 +39,17 @@ namespace Petabridge.Cmd.Util
         /// </summary>
         public static string BuildThreePartCmdHelpLine(string cmdName, string switches, string description)
         {
-            var cmdName2 = cmdName.WrapToWidth(20).PadRightBy(20);
-            var switches2 = switches.WrapToWidth(10).PadRightBy(10);
-            var description2 = description.WrapToWidth(50).PadRightBy(50);
+            var cmdNameLines = cmdName.WrapToWidth(20).PadRightBy(20);
+            var switchesLines = switches.WrapToWidth(10).PadRightBy(10);
+            var descriptionLines = description.WrapToWidth(50).PadRightBy(50);
 
-            var lineCount = new[] { cmdName2.Length, switches2.Length, description2.Length }.Max();
+            var lineCount = new[] { cmdNameLines.Length, switchesLines.Length, descriptionLines.Length }.Max();
             var lines = new string[lineCount];
             for (int i = 0; i < lineCount; i++)
                 lines[i] = string.Join("",
-                    cmdName2.TryGetValueAtIndex(i, EmptyPadding(20)),
-                    switches2.TryGetValueAtIndex(i, EmptyPadding(10)),
-                    description2.TryGetValueAtIndex(i, EmptyPadding(50)));
+                    cmdNameLines.TryGetValueAtIndex(i, EmptyPadding(20)),
+                    switchesLines.TryGetValueAtIndex(i, EmptyPadding(10)),
+                    descriptionLines.TryGetValueAtIndex(i, EmptyPadding(50)));
             return string.Join(Environment.NewLine, lines);
         }
 
@@ -72,9 +72,9 @@ namespace Petabridge.Cmd.Util
         /// </summary>
         private static string[] WrapToWidth(this string text, int totalWidth)
         {
-            var splitIt = text.Split(' ');
+            var words = text.Split(' ');
 
-            return splitIt.Skip(1).Aggregate(splitIt.Take(1).ToList(), (lines, word) =>
+            return words.Skip(1).Aggregate(words.Take(1).ToList(), (lines, word) =>
             {
                 var last = lines.Last();
                 // A word is appended only while last + word stays under totalWidth - 1, so a

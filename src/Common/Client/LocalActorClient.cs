@@ -134,7 +134,7 @@ namespace Petabridge.Cmd.Common.Client
             });
 
             // inbound request from client asking for palettes
-            Receive<PbmClientProtocol.RequestPalettes>(palettes =>
+            Receive<PbmClientProtocol.RequestPalettes>(_ =>
             {
                 Sender.Tell(_palettes.Values.ToList());
             });
