@@ -50,7 +50,7 @@ namespace Petabridge.Cmd.Common.Client
             _clientActor = actorRefFactory.ActorOf(
                 Props.Create(() =>
                         new LocalActorClient(pbmListener, _isDisposed, _whenTerminated))
-                    .WithDeploy(Deploy.Local), $"localClient{Counter.GetAndIncrement().ToString()}");
+                    .WithDeploy(Deploy.Local), $"localClient{Counter.GetAndIncrement()}");
         }
 
         /// <inheritdoc cref="IPbmClient.IsAvailable"/>

@@ -192,7 +192,7 @@ internal sealed class RemoteActorClient : ReceiveActor, IWithUnboundedStash
     protected override void PreStart()
     {
         _commandHandler = Context.ActorOf(
-            Props.Create(() => new LocalActorClient(UntypedActor.Context.Self, _externalShutdown, _terminatedTask)),
+            Props.Create(() => new LocalActorClient(Self, _externalShutdown, _terminatedTask)),
             "client");
     }
 
